@@ -1,0 +1,6 @@
+/// <summary>
+/// Das gemeinsame Holzlager, das der MainInstaller einmal für alle bindet.
+/// </summary>
+public class Holzlager
+{
+}
