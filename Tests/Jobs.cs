@@ -35,17 +35,17 @@ public class Jobs
     [Fact]
     public void Gehen()
     {
-        szene.Frame("W,Vertical=0.5");
+        szene.Frame("Vertical=0.5");
         Assert.Equal(0.5f, szene.Archer.anim.GetFloat("Speed"));
         Assert.Equal(0.005f, Archer.position.Z, 5);
-        szene.Frame("S,Vertical=-0.5");
+        szene.Frame("Vertical=-0.5");
         Assert.Equal(0f, Archer.position.Z, 5);
     }
 
     [Fact]
     public void Rennen()
     {
-        szene.Frame("W,E,Vertical=1");
+        szene.Frame("E,Vertical=1");
         Assert.Equal(3f, szene.Archer.anim.GetFloat("Speed"));
         Assert.Equal(0.08f, Archer.position.Z, 5);
     }

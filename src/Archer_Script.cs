@@ -81,11 +81,11 @@ public class Archer_Script : MonoBehaviour {
             Axt.SetActive(true);
         }
 
-        if (Input.GetKeyDown(KeyCode.W))
+        if (Input.GetAxis("Vertical") > 0)
         {
             b = 1;
         }
-        if (Input.GetKeyDown(KeyCode.S))
+        if (Input.GetAxis("Vertical") < 0)
         {
             b = -1; ;
         }
@@ -118,7 +118,7 @@ public class Archer_Script : MonoBehaviour {
         float x = Input.GetAxis("Vertical");
         anim.SetFloat("Speed", x);
         // Speed equals the Vertical axis, so the input is squared and its sign lost. The direction
-        // comes from b, the last of W or S pressed. For example, 0.5 gives 0.25 times b.
+        // comes from b, the sign of the last Vertical input. For example, 0.5 gives 0.25 times b.
         float Bestätigung = Input.GetAxis("Vertical") * Time.deltaTime * anim.GetFloat("Speed") * b;
         transform.Translate(0f, 0f, Bestätigung);
     }
@@ -129,7 +129,7 @@ public class Archer_Script : MonoBehaviour {
         {
             anim.SetFloat("Speed", 3f);
         }
-        float Bestätigung = Input.GetAxis("Vertical") * Time.deltaTime * anim.GetFloat("Speed");
+        float Bestätigung = Input.GetAxis("Vertical") * Time.deltaTime * System.Math.Abs(anim.GetFloat("Speed"));
         transform.Translate(0f, 0f, Bestätigung);
     }
     //Schießen

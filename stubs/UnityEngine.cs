@@ -7,7 +7,7 @@ using System.Numerics;
 
 namespace UnityEngine;
 
-public enum KeyCode { W, S, E, Q }
+public enum KeyCode { E, Q }
 
 public class TooltipAttribute(string text) : Attribute { }
 
