@@ -87,7 +87,7 @@ public class Archer_Script : MonoBehaviour {
         }
         if (Input.GetAxis("Vertical") < 0)
         {
-            b = -1; ;
+            b = -1;
         }
         Drehen();
         Gehen();
@@ -115,8 +115,7 @@ public class Archer_Script : MonoBehaviour {
     //Laufen
     public void Gehen()
     {
-        float x = Input.GetAxis("Vertical");
-        anim.SetFloat("Speed", x);
+        anim.SetFloat("Speed", Input.GetAxis("Vertical"));
         // Speed equals the Vertical axis, so the input is squared and its sign lost. The direction
         // comes from b, the sign of the last Vertical input. For example, 0.5 gives 0.25 times b.
         float Bestätigung = Input.GetAxis("Vertical") * Time.deltaTime * anim.GetFloat("Speed") * b;
