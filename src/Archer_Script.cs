@@ -118,8 +118,8 @@ public class Archer_Script : MonoBehaviour {
         anim.SetFloat("Speed", Input.GetAxis("Vertical"));
         // Speed equals the Vertical axis, so the input is squared and its sign lost. The direction
         // comes from b, the sign of the last Vertical input. For example, 0.5 gives 0.25 times b.
-        float Bestätigung = Input.GetAxis("Vertical") * Time.deltaTime * anim.GetFloat("Speed") * b;
-        transform.Translate(0f, 0f, Bestätigung);
+        float Schritt = Input.GetAxis("Vertical") * Time.deltaTime * anim.GetFloat("Speed") * b;
+        transform.Translate(0f, 0f, Schritt);
     }
     //Rennen
     public void Gehen_zu_Rennen()
@@ -128,8 +128,8 @@ public class Archer_Script : MonoBehaviour {
         {
             anim.SetFloat("Speed", 3f);
         }
-        float Bestätigung = Input.GetAxis("Vertical") * Time.deltaTime * System.Math.Abs(anim.GetFloat("Speed"));
-        transform.Translate(0f, 0f, Bestätigung);
+        float Schritt = Input.GetAxis("Vertical") * Time.deltaTime * System.Math.Abs(anim.GetFloat("Speed"));
+        transform.Translate(0f, 0f, Schritt);
     }
     //Schießen
     public void Schießen()
