@@ -16,7 +16,7 @@ public class Archer_Script : MonoBehaviour {
     private int idleStateHash = Animator.StringToHash("Base Layer.Idle");
     public Animator anim;
     private float x_Achse;
-    private int b; 
+    private int Richtung; 
    
     void Start()
     {
@@ -83,11 +83,11 @@ public class Archer_Script : MonoBehaviour {
 
         if (Input.GetAxis("Vertical") > 0)
         {
-            b = 1;
+            Richtung = 1;
         }
         if (Input.GetAxis("Vertical") < 0)
         {
-            b = -1;
+            Richtung = -1;
         }
         Drehen();
         Gehen();
@@ -117,8 +117,8 @@ public class Archer_Script : MonoBehaviour {
     {
         anim.SetFloat("Speed", Input.GetAxis("Vertical"));
         // Speed equals the Vertical axis, so the input is squared and its sign lost. The direction
-        // comes from b, the sign of the last Vertical input. For example, 0.5 gives 0.25 times b.
-        float Schritt = Input.GetAxis("Vertical") * Time.deltaTime * anim.GetFloat("Speed") * b;
+        // comes from Richtung, the sign of the last Vertical input: 0.5 gives 0.25 times Richtung.
+        float Schritt = Input.GetAxis("Vertical") * Time.deltaTime * anim.GetFloat("Speed") * Richtung;
         transform.Translate(0f, 0f, Schritt);
     }
     //Rennen
